@@ -78,6 +78,7 @@ namespace И2_3
                         }));
                     });
                     t.Start();
+                    t2.Start();
                     Refresh();
                 }
             }
