@@ -15,6 +15,9 @@ namespace И2_3.Tests
     {
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
 
+        // The "nothing picked" colour of br1 that Refresh sets and the MouseLeave handlers compare.
+        private static readonly int NothingPicked = Color.FromArgb(29, 29, 27).ToArgb();
+
         private static XDocument Load(string file) =>
             XDocument.Load(Path.Combine(AppContext.BaseDirectory, "xaml", file));
 
@@ -40,7 +43,7 @@ namespace И2_3.Tests
             Assert.Equal(12, buttons.Count);
             // Path_MouseDown ignores black, CheckPaint counts white as unpainted and #1D1D1B is
             // the "nothing picked" marker, so none of them may be a palette colour.
-            var reserved = new[] { Color.Black, Color.White, Color.FromArgb(29, 29, 27) }.Select(c => c.ToArgb());
+            var reserved = new[] { Color.Black.ToArgb(), Color.White.ToArgb(), NothingPicked };
             Assert.All(buttons, b => Assert.DoesNotContain(Argb(b, "Foreground"), reserved));
         }
 
@@ -57,9 +60,8 @@ namespace И2_3.Tests
         [Fact]
         public void BrushTipStartsOnTheNothingPickedColour()
         {
-            // Button_MouseLeave and Col_MouseLeave compare br1 with the colour that Refresh sets.
             var tip = Named(Load("MainWindow.xaml"), "br1");
-            Assert.Equal(Color.FromArgb(29, 29, 27).ToArgb(), Argb(tip, "Fill"));
+            Assert.Equal(NothingPicked, Argb(tip, "Fill"));
         }
     }
 }
