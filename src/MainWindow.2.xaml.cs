@@ -92,7 +92,8 @@ namespace И2_3
             MainBrush = (sender as Button).Foreground;
             br1.Fill = (sender as Button).Foreground;
             // The system cursor is hidden over the picture so only the coloured brush image shows.
-            Group_4.Cursor = Cursors.None;
+            // The palette keeps the arrow.
+            Group_4.Cursor = Cursors.Arrow;
             this.Cursor = Cursors.None;
             bbr1.Visibility = System.Windows.Visibility.Visible;
         }

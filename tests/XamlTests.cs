@@ -34,6 +34,9 @@ namespace И2_3.Tests
             var page = Load((string)frame.Attribute("Source")).Root;
             // Window1.Window_KeyDown leaves the page only while its name is "Popup1".
             Assert.Equal("Popup1", (string)page.Attribute(X + "Name"));
+            // Window_MouseMove places the brush by window coordinates, so no navigation bar may
+            // push the page down.
+            Assert.Equal("Hidden", (string)frame.Attribute("NavigationUIVisibility"));
         }
 
         [Fact]
