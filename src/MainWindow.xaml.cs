@@ -187,12 +187,12 @@ namespace И2_3
             }
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void NextBtn_Click(object sender, RoutedEventArgs e)
         {
             mon1.Visibility = System.Windows.Visibility.Hidden;
             mon2.Visibility = System.Windows.Visibility.Visible;
         }
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void AgainBtn_Click(object sender, RoutedEventArgs e)
         {
             Refresh();
         }
@@ -214,7 +214,7 @@ namespace И2_3
                 this.Cursor = Cursors.None;
             }
         }
-        private void Button_Click_3(object sender, RoutedEventArgs e)
+        private void FinishBtn_Click(object sender, RoutedEventArgs e)
         {
             mon3.Visibility = System.Windows.Visibility.Visible;
             // The closing screen stays for six seconds, then the page returns to the poem and the
